@@ -1,5 +1,4 @@
 #!/usr/bin/env bash
-# Builds, creates the database if missing, and serves the program on 127.0.0.1:$PORT (8080 by default).
 set -e
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}

@@ -7,8 +7,6 @@ namespace WebApplication1.Models
 {
     public class contextVacina : DbContext
     {
-        public contextVacina() : base("name=contextVacina") { }
-
         public DbSet<tb_funcionario> tb_funcionario { get; set; }
         public DbSet<tb_paciente> tb_paciente { get; set; }
         public DbSet<tb_posto> tb_posto { get; set; }
