@@ -82,7 +82,9 @@ namespace WebApplication1.Controllers
             return View(tb_funcionario);
         }
 
-        // GET: Funcionario/Delete/5
+        // POST: Funcionario/Delete/5
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public async Task<ActionResult> Delete(int? id)
         {
             if (id == null)

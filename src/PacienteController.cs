@@ -80,7 +80,9 @@ namespace WebApplication1.Controllers
             return View(tb_paciente);
         }
 
-        // GET: Paciente/Delete/5
+        // POST: Paciente/Delete/5
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public async Task<ActionResult> Delete(int? id)
         {
             if (id == null)
